@@ -29,13 +29,16 @@ namespace garbevik
     /// </summary>
     public class MacHelperEx
     {
+        /// <summary> GetIp 用于探测本机出口网卡的地址 </summary>
+        public static string ProbeIp { set; get; } = "8.8.8.8";
+
         public static string GetIp()
         {
             string ipv4 = string.Empty;
             try
             {
                 Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                s.Connect(IPAddress.Parse("8.8.8.8"), 80);
+                s.Connect(IPAddress.Parse(ProbeIp), 80);
                 ipv4 = ((IPEndPoint)s.LocalEndPoint).Address.ToString();
             }
             catch (Exception ex)
