@@ -37,7 +37,17 @@ namespace garbevik
 
         public void AskReport()
         {
+            if (AppSetting.GetRef().DeployMode == EDeployMode.eWcfDeployMode)
+            {
+                ClientManager.DoSomething<PortalServer.Ask_IService>(this.GetPortalDataConf(), channel =>
+                {
+                    this.SetNetHeaders();
 
+                    /// 上报当前计算机名
+                    this.AddHeaderEx("computer_name", TerminalScreen.GetHostName());
+                    channel.AskReport();
+                });
+            }
         }
     }
 }
