@@ -29,7 +29,7 @@ namespace bstcs.Util
         /// <summary> base64解码，bUtf8=true 按UTF-8取得文本，否则按系统默认编码 </summary>
         public static string Decode(string text, bool bUtf8)
         {
-            byte[] bytes = Convert.FromBase64String(text.Trim());
+            byte[] bytes = Convert.FromBase64String(text);
             return (bUtf8 ? Encoding.UTF8 : Encoding.Default).GetString(bytes);
         }
     }
