@@ -12,10 +12,10 @@ namespace garbevik.Tests
     /// <summary> 在 127.0.0.1 上运行 Portal 替身：PortWithNode 带数据结点，PortWithoutNode 不带，PortNoPortal 无人监听 </summary>
     public sealed class PortalFixture : IDisposable
     {
-        public const short PortWithNode = 17982;
-        public const short PortWithoutNode = 17983;
-        public const short PortNoPortal = 17989;
-        public const short DataNodePort = 17990;
+        public const short PortWithNode = 17882;
+        public const short PortWithoutNode = 17883;
+        public const short PortNoPortal = 17889;
+        public const short DataNodePort = 17890;
 
         private readonly ServiceHost _hostWithNode;
         private readonly ServiceHost _hostWithoutNode;
