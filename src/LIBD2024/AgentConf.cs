@@ -36,10 +36,10 @@ namespace garbevik
                 return null;
             }
 
-            string str1 = FileSystemEx.ReadFile(path);
-            if (str1.StartsWith("VERSION20").IsTrue())
+            string content = FileSystemEx.ReadFile(path);
+            if (content.StartsWith("VERSION20").IsTrue())
             {
-                this._parse_conf_v2(str1.Drop("VERSION20"));
+                this._parse_conf_v2(content.Drop("VERSION20"));
             }
 
             return this.DataJsn;
