@@ -14,8 +14,7 @@ namespace garbevik
         /// <summary> 取得数据结点Ip </summary>
         public ServerConf GetDataNodeConf()
         {
-            var srv_conf = WCFClientSetting.GetRef().BuzNodeConf;
-            return srv_conf;
+            return WCFClientSetting.GetRef().BuzNodeConf;
         }
 
         public void SetNetHeaders()
