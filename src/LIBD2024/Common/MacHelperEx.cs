@@ -56,9 +56,7 @@ namespace garbevik
         public static string GetMac()
         {
             var card_lst = MacHelperEx.GetAllMacs();
-            var best_mac = MacHelperEx.GetBestMac(card_lst); 
-
-            return best_mac;
+            return MacHelperEx.GetBestMac(card_lst);
         }
 
         /// <summary>
@@ -68,11 +66,11 @@ namespace garbevik
         public static List<SNetCard> GetAllMacs()
         {
             /// 取得IP4地址
-            string ContectIPv4Addr = string.Empty;
+            string ConnectIPv4Addr = string.Empty;
             List<SNetCard> card_lst = new List<SNetCard>();
             try
             {
-                ContectIPv4Addr = GetIp();
+                ConnectIPv4Addr = GetIp();
 
                 ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
                 ManagementObjectCollection moc = mc.GetInstances();
@@ -88,10 +86,10 @@ namespace garbevik
                         macAddress = mo["MacAddress"].ToString();
                         macAddress = macAddress.Replace(':', '-');
 
-                        ipAddress = (((System.Array)mo.Properties["IPAddress"].Value).GetValue(0)).ToString();
+                        ipAddress = ((System.Array)mo.Properties["IPAddress"].Value).GetValue(0).ToString();
                         var card_name = mo.Properties["Description"].Value.ToString();
 
-                        if (ipAddress == ContectIPv4Addr)
+                        if (ipAddress == ConnectIPv4Addr)
                         {
                             order_num = 100;
                         }
@@ -153,15 +151,14 @@ namespace garbevik
                 return string.Empty;
             }
 
-            var acc_fs = card_lst.Select(card => new { mac = card.mac, ip = card.ip });
-            var coll_lst = new List<string>();
-            foreach (var acc_fn in acc_fs)
+            var mac_ips = card_lst.Select(card => new { mac = card.mac, ip = card.ip });
+            var str_lst = new List<string>();
+            foreach (var mac_ip in mac_ips)
             {
-                var str_fn = string.Format("{0}[{1}]", acc_fn.mac, acc_fn.ip);
-                coll_lst.Add(str_fn);
+                str_lst.Add(string.Format("{0}[{1}]", mac_ip.mac, mac_ip.ip));
             }
 
-            return string.Join(", ", coll_lst.ToArray());
+            return string.Join(", ", str_lst.ToArray());
         }
     }
 }
