@@ -45,9 +45,8 @@ namespace garbevik
         {
             #region 产生相关值
             var nRandLen = 3;
-            var nRandNum = 6;
 
-            string strKeyName = string.Format("numid_key");
+            string strKeyName = "numid_key";
 
             // 2.1 建立 REAT 下的软件对应表
             string strSubPath = RegeditEx.GetDefPath(strKeyName);
@@ -78,7 +77,7 @@ namespace garbevik
         /// <returns></returns>
         public static string ReadNumId()
         {
-            string strKeyName = string.Format("numid_key");
+            string strKeyName = "numid_key";
 
             // 2.1 建立 REAT 下的软件对应表
             string strSubPath = RegeditEx.GetDefPath(strKeyName);
